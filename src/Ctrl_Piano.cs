@@ -303,15 +303,12 @@ public class Ctrl_Piano : MonoBehaviour
         // With no touch on the screen, every held key, light, timer and text is cleared at once.
         if (int.Parse(i.ToString()) == 0)                                               
         {
-            // Removing at j while j advances skips every other entry. For example, 4 entries leave
-            // 2 behind after one pass, and the rest go on later frames with no touches.
-            for (int j = 0; j < p_s2.Count; j++)                                       
+            // Removing from the end, so that no entry is skipped.
+            for (int j = p_s2.Count - 1; j >= 0; j--)                                       
             {
                 p_s2.Remove(p_s2[j]);
             }
-            // This loop has the same skipping pattern as the one above, so lights can take several
-            // touch-free frames to be destroyed.
-            for (int k = 0; k < delete_list_1.Count; k++)                                     
+            for (int k = delete_list_1.Count - 1; k >= 0; k--)                                     
             {
                 Debug.Log(delete_list_1.Count);
                 Destroy(delete_list_1[k]);
