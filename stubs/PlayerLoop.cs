@@ -62,7 +62,7 @@ namespace UnityEngine
 
         public static void Run(float seconds)
         {
-            for (int i = (int)Math.Round(seconds / step); i > 0 && !Application.quitRequested; i--)
+            for (int i = (int)Math.Round(seconds / step); i > 0; i--)
             {
                 Frame();
             }
