@@ -175,7 +175,7 @@ public class Scene
             $"line: {line.GetComponent<Renderer>().material.color}   balloon: {talk_balloon.GetComponent<SpriteRenderer>().maskInteraction}",
             "animator: " + string.Join(" ", new[] { "go_s_note", "go_t_note", "go_3chord", "go_4chord" }.Where(animator.GetBool)),
             "bars: " + string.Join(" ", bars.Select(bar => bar.transform.localScale.y.ToString("0.##", CultureInfo.InvariantCulture))),
-            "sounding: " + string.Join(" ", keys.Where(key => key.Value.GetComponent<AudioSource>().isPlaying && !key.Value.GetComponent<AudioSource>().mute).Select(key => key.Key)),
+            "sounding: " + string.Join(" ", keys.Where(key => key.Value.GetComponent<AudioSource>() is AudioSource source && source.isPlaying && !source.mute).Select(key => key.Key)),
             "phone: " + string.Join(" ", calls));
     }
 }

@@ -81,7 +81,7 @@ namespace UnityEngine
             Each("FixedUpdate");
             Triggers();
             Each("Update");
-            foreach (var invoke in invokes.Where(invoke => invoke.time <= Time.time + 1e-4f).ToList())
+            foreach (var invoke in invokes.Where(invoke => Due(invoke.time)).ToList())
             {
                 invokes.Remove(invoke);
                 if (invoke.script.gameObject.destroyed)
@@ -94,11 +94,17 @@ namespace UnityEngine
                     invokes.Add((invoke.time + invoke.rate, invoke.script, invoke.method, invoke.rate));
                 }
             }
-            foreach (var destroy in destroys.Where(destroy => destroy.time <= Time.time + 1e-4f).ToList())
+            foreach (var destroy in destroys.Where(destroy => Due(destroy.time)).ToList())
             {
                 destroys.Remove(destroy);
                 Object.Destroy(destroy.target);
             }
+        }
+
+        /// <summary>Whether a time has come, allowing for the float sums that made it.</summary>
+        static bool Due(float time)
+        {
+            return time <= Time.time + 1e-4f;
         }
 
         static List<MonoBehaviour> Scripts()
