@@ -13,8 +13,8 @@ public class Beat_Move : MonoBehaviour
     void Awake()
     {
         beat_Tf = this.transform;
-        // The speed is fixed from the Inspector value here. SettingIncrease and SettingDecrease
-        // change only recive_bpm and the label, not this step.
+        // The speed starts from the Inspector value here. SettingIncrease and SettingDecrease
+        // set it again, and hand the new value to the camera.
         bpm = recive_bpm / 100;
         text.text = "Bpm : " + recive_bpm.ToString();
     }
@@ -43,6 +43,8 @@ public class Beat_Move : MonoBehaviour
         {
             recive_bpm += 5;
         }
+        bpm = recive_bpm / 100;
+        GameObject.Find("Main Camera").SendMessage("Setting_BPM", recive_bpm);
         text.text = "Bpm : " + recive_bpm.ToString();
     }
 
@@ -52,6 +54,8 @@ public class Beat_Move : MonoBehaviour
         {
             recive_bpm -= 5;
         }
+        bpm = recive_bpm / 100;
+        GameObject.Find("Main Camera").SendMessage("Setting_BPM", recive_bpm);
         text.text = "Bpm : " + recive_bpm.ToString();
     }
 }

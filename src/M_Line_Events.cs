@@ -17,7 +17,7 @@ public class M_Line_Events : MonoBehaviour
     void Start()
     {
 
-        color = new Color(255f, 255f, 0.0f, 1f);
+        color = new Color(1f, 1f, 0.0f, 1f);
         color_2 = new Color(1f, 0f, 0f, 1f);
         rend = GetComponent<Renderer>();
 
@@ -41,7 +41,7 @@ public class M_Line_Events : MonoBehaviour
         rend.material.SetColor("_Color", color_2);
 
         // The color reverts at once, but the balloon switches back only after 0.5 s.
-        InvokeRepeating("e_1", 0.5f,0);
+        Invoke("e_1", 0.5f);
         
     }
 

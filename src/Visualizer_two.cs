@@ -10,7 +10,7 @@ public class Visualizer_two : MonoBehaviour
     float interval = (15);
     
 
-    void OnEnable() // 스텍 생성
+    void Awake() // 스텍 생성
     {
         // Lays out 20 bars, 15 units apart from x 0 to 285, under bars_2, which must exist.
         for (float i = 0; i < CreateStickNum; i++)

@@ -116,10 +116,9 @@ namespace UnityEngine
     {
         internal bool started;
 
-        /// <summary>A repeat rate of 0 calls the method once after the delay.</summary>
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
+        public void Invoke(string methodName, float time)
         {
-            PlayerLoop.invokes.Add((Time.time + time, this, methodName, repeatRate));
+            PlayerLoop.invokes.Add((Time.time + time, this, methodName));
         }
     }
 

@@ -13,7 +13,7 @@ namespace UnityEngine
         public const float step = 0.02f;
 
         public static List<GameObject> objects = new List<GameObject>();
-        internal static List<(float time, MonoBehaviour script, string method, float rate)> invokes = new List<(float, MonoBehaviour, string, float)>();
+        internal static List<(float time, MonoBehaviour script, string method)> invokes = new List<(float, MonoBehaviour, string)>();
         internal static List<(float time, GameObject target)> destroys = new List<(float, GameObject)>();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static int frame;
@@ -89,10 +89,6 @@ namespace UnityEngine
                     continue;
                 }
                 Call(invoke.script, invoke.method);
-                if (invoke.rate > 0)
-                {
-                    invokes.Add((invoke.time + invoke.rate, invoke.script, invoke.method, invoke.rate));
-                }
             }
             foreach (var destroy in destroys.Where(destroy => Due(destroy.time)).ToList())
             {

@@ -135,6 +135,11 @@ public class JobTests
     {
         Scene scene = Play("tap bpm-", "tap bpm-");
         Assert.Equal("Bpm : 110", scene.bpm_label.text);
+        // The tapped marker and the camera take the new tempo at once.
+        Assert.Equal(2 * 120 / 110f, GameObject.Find("Main Camera").GetComponent<Load_Beat>().standard.s_Time, 4);
+        float beat_x = GameObject.Find("beat").transform.position.x;
+        Do(scene, "wait 0.02");
+        Assert.Equal(beat_x - 1.1f, GameObject.Find("beat").transform.position.x, 3);
         Do(scene, "tap start");
         Until(() => scene.Named("beat(Clone)").Any());
         GameObject marker = scene.Named("beat(Clone)").First();
@@ -142,7 +147,6 @@ public class JobTests
         float x = marker.transform.position.x;
         Do(scene, "wait 0.02");
         Assert.Equal(x - 1.1f, marker.transform.position.x, 3);
-        Assert.Equal(2 * 120 / 110f, GameObject.Find("Main Camera").GetComponent<Load_Beat>().standard.s_Time, 4);
     }
 
     [Fact]
@@ -152,9 +156,9 @@ public class JobTests
         Material material = scene.line.GetComponent<Renderer>().material;
         SpriteRenderer balloon = scene.talk_balloon.GetComponent<SpriteRenderer>();
         Until(() => material.color.a != 0);
-        Assert.Equal("(255, 255, 0, 1)", material.color.ToString());
+        Assert.Equal("(1, 1, 0, 1)", material.color.ToString());
         Assert.Equal(SpriteMaskInteraction.VisibleOutsideMask, balloon.maskInteraction);
-        Until(() => material.color.r != 255);
+        Until(() => material.color.g != 1);
         Assert.Equal("(1, 0, 0, 1)", material.color.ToString());
         Assert.Equal(SpriteMaskInteraction.VisibleOutsideMask, balloon.maskInteraction);
         Do(scene, "wait 0.5");
