@@ -32,7 +32,7 @@ namespace UnityEngine
             AndroidJavaObject.calls.Clear();
         }
 
-        /// <summary>Awake, then OnEnable, on each scene object that the host has set up.</summary>
+        /// <summary>Awake on each scene object that the host has set up.</summary>
         public static void Awaken()
         {
             foreach (GameObject gameObject in objects.ToList())
@@ -57,7 +57,6 @@ namespace UnityEngine
         internal static void Wake(MonoBehaviour script)
         {
             Call(script, "Awake");
-            Call(script, "OnEnable");
         }
 
         public static void Run(float seconds)
