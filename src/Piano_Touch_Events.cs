@@ -5,10 +5,8 @@ using UnityEngine.UI;
 public class Piano_Touch_Events : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 {
     public AudioClip play_source;
-    private AudioSource manager;
+    private AudioSource audio_Source;
     public Send_Message send_Message = new Send_Message();
-
-    private PointerEventData g_eventData;
 
     private bool vibe_boollen;
 
@@ -19,9 +17,9 @@ public class Piano_Touch_Events : MonoBehaviour, IPointerDownHandler, IPointerUp
     {
         
         // Added in Awake so the source exists before the first pointer event.
-        manager = gameObject.AddComponent<AudioSource>();
-        manager.clip = play_source; // <-- your AudioClip
-        manager.loop = false; // you can change it
+        audio_Source = gameObject.AddComponent<AudioSource>();
+        audio_Source.clip = play_source; // <-- your AudioClip
+        audio_Source.loop = false; // you can change it
 
     }
 
@@ -39,12 +37,11 @@ public class Piano_Touch_Events : MonoBehaviour, IPointerDownHandler, IPointerUp
     public void OnPointerDown(PointerEventData eventData)
     {
         
-        manager.mute = false;
+        audio_Source.mute = false;
         // PlayOneShot plays play_source whatever the source's clip and loop settings.
-        manager.PlayOneShot(play_source);
-        g_eventData = eventData;
+        audio_Source.PlayOneShot(play_source);
         // Sends the name of the object under the pointer, then the press flag.
-        send_Message.Send_Piano_Name(g_eventData);
+        send_Message.Send_Piano_Name(eventData);
         send_Message.Send_Is_Press("true");
 
     }
@@ -52,7 +49,7 @@ public class Piano_Touch_Events : MonoBehaviour, IPointerDownHandler, IPointerUp
     public void OnPointerUp(PointerEventData eventData)
     {
         // Press always unmutes, so release mutes and cuts off the note still sounding.
-        manager.mute = !manager.mute ;
+        audio_Source.mute = !audio_Source.mute ;
     }
     
 }
