@@ -10,7 +10,7 @@ public class Ctrl_Piano : MonoBehaviour
     public Text Time_interval;
 
     float alpha_1;
-    List<Piano_Setting> p_s2 = new List<Piano_Setting>();
+    List<Piano_Setting> piano_Settings = new List<Piano_Setting>();
     Chord_Check chord_check = new Chord_Check();                                    
     public Time_Check time_Check = new Time_Check();
     List<GameObject> delete_list_1 = new List<GameObject>();
@@ -23,7 +23,7 @@ public class Ctrl_Piano : MonoBehaviour
     public void Get_Pressed_Piano_Name(string piano_name_p)
     {
 
-        p_s2.Add(new Piano_Setting());
+        piano_Settings.Add(new Piano_Setting());
         int i = 0;
         // The first null slot is always the entry just added, since a new Piano_Setting is
         // appended before the search. Earlier slots stay named until every touch ends, so each
@@ -32,9 +32,9 @@ public class Ctrl_Piano : MonoBehaviour
         {
             // The second test is always true when the first is, because piano_name_p is compared
             // against null here, so the same key pressed twice still fills a new slot.
-            if (p_s2[i].Get_Piano_Name() == null && p_s2[i].Get_Piano_Name() != piano_name_p)
+            if (piano_Settings[i].Get_Piano_Name() == null && piano_Settings[i].Get_Piano_Name() != piano_name_p)
             {
-                p_s2[i].Set_Piano_Name(piano_name_p);
+                piano_Settings[i].Set_Piano_Name(piano_name_p);
                 chord_check.Set_Chord(piano_name_p);
                 Chord.text = chord_check.Show_Chord();
                 Draw_Piano_Name(piano_name_p);
@@ -301,12 +301,12 @@ public class Ctrl_Piano : MonoBehaviour
         int i = Input.touchCount;
 
         // With no touch on the screen, every held key, light, timer and text is cleared at once.
-        if (int.Parse(i.ToString()) == 0)                                               
+        if (i == 0)                                               
         {
             // Removing from the end, so that no entry is skipped.
-            for (int j = p_s2.Count - 1; j >= 0; j--)                                       
+            for (int j = piano_Settings.Count - 1; j >= 0; j--)                                       
             {
-                p_s2.Remove(p_s2[j]);
+                piano_Settings.Remove(piano_Settings[j]);
             }
             for (int k = delete_list_1.Count - 1; k >= 0; k--)                                     
             {
@@ -324,16 +324,16 @@ public class Ctrl_Piano : MonoBehaviour
         // running total is added to every held key. Because of that, a key's stored time grows
         // faster than real time. For example, after 3 frames of 0.1 s each it holds 0.1 + 0.2 +
         // 0.3 = 0.6.
-        if (int.Parse(Input.touchCount.ToString()) != 0)                                  
+        if (Input.touchCount != 0)                                  
         {
             time_Check.Pressed_Time_Check();
-            for (int l = 0; l < p_s2.Count; l++)                                               
+            for (int l = 0; l < piano_Settings.Count; l++)                                               
             {
-                p_s2[l].Set_Piano_Press_Time(time_Check.Get_Time());
-                Debug.Log(p_s2[l].Get_Piano_Press_Time());
+                piano_Settings[l].Set_Piano_Press_Time(time_Check.Get_Time());
+                Debug.Log(piano_Settings[l].Get_Piano_Press_Time());
                 // The label ends up showing the time of the last key in the list, since each pass
                 // overwrites it.
-                Time_interval.text = p_s2[l].Get_Piano_Press_Time().ToString();
+                Time_interval.text = piano_Settings[l].Get_Piano_Press_Time().ToString();
             }
             // Send_Note runs every frame that touches are held, not just once per press.
             chord_check.Send_Note();
