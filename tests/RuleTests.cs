@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on.</summary>
+/// <summary>The rules that play rests on.</summary>
 public class RuleTests
 {
     static string Chord(params string[] notes)
@@ -45,24 +45,24 @@ public class RuleTests
     [Fact]
     public void Spotlights_cycle_through_four_places_that_go_on_after_release()
     {
-        Scene scene = JobTests.Play("touch C_button", "touch D_button", "touch E_button", "touch F_button", "touch G_button");
+        Scene scene = PlayTests.Play("touch C_button", "touch D_button", "touch E_button", "touch F_button", "touch G_button");
         GameObject[] lights = scene.Named("light(Clone)").ToArray();
         Assert.Equal(new[] { 0f, -10.4f, 10.4f, -10.4f, 0f }, lights.Select(light => light.transform.position.x));
         Assert.Equal(new[] { "(0, 0, 0)", "(0, 180, 0)", "(180, 0, 0)", "(180, 180, 0)", "(0, 0, 0)" }, lights.Select(light => light.transform.rotation.eulerAngles.ToString()));
         Assert.Equal("(0.41, 1, 1, 1)", lights[4].GetComponent<SpriteRenderer>().color.ToString());
-        JobTests.Do(scene, "release C_button", "release D_button", "release E_button", "release F_button", "release G_button", "wait 0.1", "touch A_button");
+        PlayTests.Do(scene, "release C_button", "release D_button", "release E_button", "release F_button", "release G_button", "wait 0.1", "touch A_button");
         Assert.Equal(-10.4f, Assert.Single(scene.Named("light(Clone)")).transform.position.x);
     }
 
     [Fact]
     public void A_touch_free_frame_clears_the_chord_the_time_and_the_lights()
     {
-        Scene scene = JobTests.Play("touch C_button", "touch E_button", "wait 0.1", "release C_button", "release E_button");
+        Scene scene = PlayTests.Play("touch C_button", "touch E_button", "wait 0.1", "release C_button", "release E_button");
         Assert.Equal(" ", scene.chord.text);
         Assert.Equal(" ", scene.time_interval.text);
         Assert.Empty(scene.Named("light(Clone)"));
         // The chord starts over, and the time from 0.
-        JobTests.Do(scene, "touch G_button");
+        PlayTests.Do(scene, "touch G_button");
         Assert.Equal("G", scene.chord.text);
         Assert.Equal("0.02", scene.time_interval.text);
     }
@@ -70,7 +70,7 @@ public class RuleTests
     [Fact]
     public void Setting_bpm_sets_the_cycle_and_the_marker_places()
     {
-        Scene scene = JobTests.Play();
+        Scene scene = PlayTests.Play();
         GameObject camera = GameObject.Find("Main Camera");
         Standards_bpm standard = camera.GetComponent<Load_Beat>().standard;
         Assert.Equal(new[] { 1f, 2f, 4f }, new[] { standard.s_Bpm, standard.s_Time, standard.s_Location });
@@ -84,33 +84,33 @@ public class RuleTests
     [Fact]
     public void Tempo_stays_between_30_and_120()
     {
-        Scene scene = JobTests.Play("tap bpm+");
+        Scene scene = PlayTests.Play("tap bpm+");
         Assert.Equal("Bpm : 120", scene.bpm_label.text);
-        JobTests.Do(scene, Enumerable.Repeat("tap bpm-", 19).ToArray());
+        PlayTests.Do(scene, Enumerable.Repeat("tap bpm-", 19).ToArray());
         Assert.Equal("Bpm : 30", scene.bpm_label.text);
     }
 
     [Fact]
     public void Get_is_start_starts_on_start_stops_on_stop_and_ignores_other_words()
     {
-        Scene scene = JobTests.Play();
+        Scene scene = PlayTests.Play();
         GameObject camera = GameObject.Find("Main Camera");
         camera.SendMessage("Get_Is_Start", "go");
-        JobTests.Do(scene, "wait 2.1");
+        PlayTests.Do(scene, "wait 2.1");
         Assert.Empty(scene.Named("beat(Clone)"));
         camera.SendMessage("Get_Is_Start", "start");
         camera.SendMessage("Get_Is_Start", "pause");
-        JobTests.Do(scene, "wait 2.1");
+        PlayTests.Do(scene, "wait 2.1");
         Assert.Equal(4, scene.Named("beat(Clone)").Count());
         camera.SendMessage("Get_Is_Start", "stop");
-        JobTests.Do(scene, "wait 2.1");
+        PlayTests.Do(scene, "wait 2.1");
         Assert.Equal(3, scene.Named("beat(Clone)").Count());
     }
 
     [Fact]
     public void Only_the_word_true_asks_the_phone_to_vibrate()
     {
-        JobTests.Play("tap vibe");
+        PlayTests.Play("tap vibe");
         GameObject.Find("Program_Manager").SendMessage("Get_Presse", "false");
         Assert.Empty(AndroidJavaObject.calls);
     }

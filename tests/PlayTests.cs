@@ -6,8 +6,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job, through the example's scene and its typed words.</summary>
-public class JobTests
+/// <summary>One test for each thing a player does, through the example's scene and its typed words.</summary>
+public class PlayTests
 {
     public static Scene Play(params string[] lines)
     {
